@@ -1,0 +1,9 @@
+namespace JALTANIX.BKEY.Util
+{
+    /// <summary>
+    /// Empty class with no members, internal to this assembly.
+    /// </summary>
+    class Miscellenous
+    {
+    }
+}
