@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Windows.Forms;
+using B_Key;
 
 namespace JALTANIX.BKEY
 {
@@ -1466,7 +1467,7 @@ namespace JALTANIX.BKEY
             this.DirectKey = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.BKey = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.DeleteButton = new System.Windows.Forms.Button();
-            this.dataGridView1 = new JALTANIX.BKEY.dgv();
+            this.dataGridView1 = new B_Key.dgv();
             ((System.ComponentModel.ISupportInitialize)(this.kLconfigBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.kLconfigBindingSource1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
