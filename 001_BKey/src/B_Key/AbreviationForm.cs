@@ -25,8 +25,8 @@ namespace B_Key
             abreviationGridView.CellBeginEdit += new DataGridViewCellCancelEventHandler(abreviationGridView_CellBeginEdit);
             this.Activated += new EventHandler(AbreviationForm_Activated);
             this.Deactivate += new EventHandler(AbreviationForm_Deactivate);
-            this.loadAbreviation();
             this.text = new BabelText();
+            this.loadAbreviation();
             this.loaded = true;
         }
         public void setKlUS(IntPtr klUS)
@@ -395,8 +395,8 @@ namespace B_Key
                 // The letters-only hint appears once for each form instance.
                 if (this.firstMessage)
                 {
-                    MessageBox.Show(this.text.limiteAlphabete[this.language], this.text.abreviationLimitation[this.language], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     this.firstMessage = false;
+                    MessageBox.Show(this.text.limiteAlphabete[this.language], this.text.abreviationLimitation[this.language], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 // The value before the edit is kept so CellValueChanged can restore it if the new
                 // value is a duplicate.

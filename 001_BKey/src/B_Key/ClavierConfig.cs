@@ -832,7 +832,7 @@ namespace B_Key
                 return;
 
             // creation du string du fichier a supprimer
-            string file = Path.Combine(Application.StartupPath, "config");
+            string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "B-Key\\config");
             file = file + "\\" + klconfig[selectedKL].name + ".klcfg";
             
             // pointage vers la première valeur vide de files pour le remplir

@@ -132,7 +132,7 @@ namespace B_Key
         {
             try
             {
-                ProcessStartInfo siteOfficiel = new ProcessStartInfo("http://www.software-vendor.example/soft/bkey/setup.exe");
+                ProcessStartInfo siteOfficiel = new ProcessStartInfo(url);
                 Process.Start(siteOfficiel);
             }
             catch

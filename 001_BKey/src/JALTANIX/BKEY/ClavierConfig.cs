@@ -153,7 +153,7 @@ namespace JALTANIX.BKEY
 
             // Loading of the user configurations
             directoryPath = System.IO.Path.Combine(Environment.GetFolderPath(
-                Environment.SpecialFolder.Personal), @"B-Key\config");
+                Environment.SpecialFolder.Personal), Path.Combine("B-Key", "config"));
 
             filePaths = Directory.GetFiles(directoryPath, "*.klcfg");
             i = 0;
@@ -419,7 +419,7 @@ namespace JALTANIX.BKEY
 
             /*** Normal Key ***/
             writer.WriteLine("Normal Key");
-            length = config.tabNormals.Count-1;
+            length = config.tabNormals.Count;
             path2 = "size " + length;
             writer.WriteLine(path2);
             foreach (KeyValuePair<int,string> c in config.tabNormals)
@@ -432,7 +432,7 @@ namespace JALTANIX.BKEY
 
             /*** Shift Key ***/
             writer.WriteLine("Shift Key");
-            length = config.tabShift.Count-1;
+            length = config.tabShift.Count;
             path2 = "size " + length;
             writer.WriteLine(path2);
             foreach (KeyValuePair<int, string> c in config.tabShift)
@@ -445,7 +445,7 @@ namespace JALTANIX.BKEY
 
             /*** AltGr Key ***/
             writer.WriteLine("AltGr Key");
-            length = config.tabAltGr.Count-1;
+            length = config.tabAltGr.Count;
             path2 = "size " + length;
             writer.WriteLine(path2);
             foreach (KeyValuePair<int, string> c in config.tabAltGr)
@@ -1264,8 +1264,8 @@ namespace JALTANIX.BKEY
             if (KLNamecomboBox.SelectedItem == null)
                 return;
 
-            String path1 =
-                Path.Combine(Application.StartupPath, "config");
+            String path1 = Path.Combine(Environment.GetFolderPath(
+                Environment.SpecialFolder.Personal), @"B-Key\config");
 
             path1 = path1 + "\\" + klconfig[selectedKL].name + ".klcfg";
 

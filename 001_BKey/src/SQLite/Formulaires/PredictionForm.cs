@@ -98,10 +98,12 @@ namespace SQLite.Formulaires
                   e.Bounds.Bottom - 1), new Point(e.Bounds.Right,
                     e.Bounds.Bottom - 1));
                 // The text uses the list's current font. The band's font is assigned after
-                // drawing, so a change of band shows on the next repaint.
+                // drawing, so a change of band shows on the next repaint. It is assigned only when
+                // it changes: mono repaints on every assignment, even of an equal font.
                 TextRenderer.DrawText(e.Graphics, lstChoix.Items[e.Index].ToString(), lstChoix.Font, e.Bounds, lstChoix.ForeColor, TextFormatFlags.Default);
                 e.DrawFocusRectangle();
-                ((ListBox)sender).Font = new Font("Microsoft Sans Serif", 12, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                if (((ListBox)sender).Font.Size != 12)
+                    ((ListBox)sender).Font = new Font("Microsoft Sans Serif", 12, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
             if (Size.Height > 200 && Size.Height <= 300)
             {
@@ -112,7 +114,8 @@ namespace SQLite.Formulaires
                     e.Bounds.Bottom - 1));
                 TextRenderer.DrawText(e.Graphics, lstChoix.Items[e.Index].ToString(), lstChoix.Font, e.Bounds, lstChoix.ForeColor, TextFormatFlags.Default);
                 e.DrawFocusRectangle();
-                ((ListBox)sender).Font = new Font("Microsoft Sans Serif", 13, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                if (((ListBox)sender).Font.Size != 13)
+                    ((ListBox)sender).Font = new Font("Microsoft Sans Serif", 13, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
             if (Size.Height > 300 && Size.Height <= 350)
             {
@@ -123,7 +126,8 @@ namespace SQLite.Formulaires
                     e.Bounds.Bottom - 1));
                 TextRenderer.DrawText(e.Graphics, lstChoix.Items[e.Index].ToString(), lstChoix.Font, e.Bounds, lstChoix.ForeColor, TextFormatFlags.Default);
                 e.DrawFocusRectangle();
-                ((ListBox)sender).Font = new Font("Microsoft Sans Serif", 14, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                if (((ListBox)sender).Font.Size != 14)
+                    ((ListBox)sender).Font = new Font("Microsoft Sans Serif", 14, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
             if (Size.Height > 350)
             {
@@ -134,7 +138,8 @@ namespace SQLite.Formulaires
                     e.Bounds.Bottom - 1));
                 TextRenderer.DrawText(e.Graphics, lstChoix.Items[e.Index].ToString(), lstChoix.Font, e.Bounds, lstChoix.ForeColor, TextFormatFlags.Default);
                 e.DrawFocusRectangle();
-                ((ListBox)sender).Font = new Font("Microsoft Sans Serif", 15, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+                if (((ListBox)sender).Font.Size != 15)
+                    ((ListBox)sender).Font = new Font("Microsoft Sans Serif", 15, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             }
         }
 
