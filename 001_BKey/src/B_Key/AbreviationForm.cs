@@ -354,7 +354,8 @@ namespace B_Key
                             this.old_abrev = String.Empty;
                         }
                     }
-                    else
+                    // Set only when it changes: mono raises CellValueChanged again even for an equal value.
+                    else if (abrev != this.abreviationGridView.CurrentCell.Value.ToString())
                         this.abreviationGridView.CurrentCell.Value = abrev;
 
                 }
