@@ -67,6 +67,24 @@ static class Helpers
         return texts;
     }
 
+    /// <summary>
+    /// Mono's Process.Start runs the file it is given when that file is executable: puts at path a
+    /// script that notes how it was started, and gives that, or null when it was not started.
+    /// </summary>
+    public static Func<string> Recorder(string path)
+    {
+        string note = Path.Combine(Path.GetTempPath(), Path.GetFileName(path) + ".started");
+        File.Delete(note);
+        File.WriteAllText(path, "#!/bin/sh\necho \"$0\" > \"" + note + "\"\n");
+        System.Diagnostics.Process.Start("/bin/chmod", "+x \"" + path + "\"").WaitForExit();
+        return delegate
+        {
+            for (int i = 0; i < 50 && !File.Exists(note); i++)
+                System.Threading.Thread.Sleep(100);
+            return File.Exists(note) ? File.ReadAllText(note).Trim() : null;
+        };
+    }
+
     [DllImport("user32.dll")]
     public static extern IntPtr ActivateKeyboardLayout(IntPtr hkl, int uFlags);
 }
