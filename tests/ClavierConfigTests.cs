@@ -39,6 +39,30 @@ public class ClavierConfigTests
         return c.klconfig.Take(c.nbKLconfig).Single(k => k.name == name);
     }
 
+    /// <summary>
+    /// Makes the config "my board" (Z to A), changes the user's "mine" (B to X), then clicks button,
+    /// which hides the dialog and raises clavier_config_hide once.
+    /// </summary>
+    static ClavierConfig EditAndClose(string button)
+    {
+        Helpers.ResetUserConfig();
+        UserKeyboard("mine");
+        ClavierConfig c = new ClavierConfig();
+        int hidden = 0;
+        c.clavier_config_hide += delegate { hidden++; };
+        c.Show();
+        NewName(c, "my board");
+        Grid(c).CurrentCell = Grid(c)[1, 25];
+        Helpers.Press(Grid(c), Keys.A);
+        Names(c).SelectedIndex = 0;
+        Grid(c).CurrentCell = Grid(c)[1, 1];
+        Helpers.Press(Grid(c), Keys.X);
+        Helpers.Get<Button>(c, button).PerformClick();
+        Assert.False(c.Visible);
+        Assert.Equal(1, hidden);
+        return c;
+    }
+
     [Fact]
     public void LoadsTheStandardAndTheUsersConfigsAndShowsTheChosenMapping()
     {
@@ -99,22 +123,7 @@ public class ClavierConfigTests
     [Fact]
     public void SaveWritesTheChangedAndTheNewConfigsThatLoadBackAsWritten()
     {
-        Helpers.ResetUserConfig();
-        UserKeyboard("mine");
-        ClavierConfig c = new ClavierConfig();
-        int hidden = 0;
-        c.clavier_config_hide += delegate { hidden++; };
-        c.Show();
-        NewName(c, "my board");
-        Grid(c).CurrentCell = Grid(c)[1, 25];
-        Helpers.Press(Grid(c), Keys.A);
-        Names(c).SelectedIndex = 0;
-        Grid(c).CurrentCell = Grid(c)[1, 1];
-        Helpers.Press(Grid(c), Keys.X);
-        Helpers.Get<Button>(c, "SaveButton").PerformClick();
-        Assert.False(c.Visible);
-        Assert.Equal(1, hidden);
-
+        ClavierConfig c = EditAndClose("SaveButton");
         ClavierConfig next = new ClavierConfig();
         Assert.Equal(3, next.nbKLconfig);
         foreach (string name in new[] { "mine", "my_board" })
@@ -153,19 +162,8 @@ public class ClavierConfigTests
     [Fact]
     public void CancelDropsTheEdits()
     {
-        Helpers.ResetUserConfig();
-        string file = UserKeyboard("mine");
-        ClavierConfig c = new ClavierConfig();
-        int hidden = 0;
-        c.clavier_config_hide += delegate { hidden++; };
-        c.Show();
-        NewName(c, "my board");
-        Names(c).SelectedIndex = 0;
-        Grid(c).CurrentCell = Grid(c)[1, 1];
-        Helpers.Press(Grid(c), Keys.X);
-        Helpers.Get<Button>(c, "AnnulerButton").PerformClick();
-        Assert.False(c.Visible);
-        Assert.Equal(1, hidden);
+        ClavierConfig c = EditAndClose("AnnulerButton");
+        string file = Path.Combine(Helpers.UserConfig, "mine.klcfg");
         Helpers.Get<Button>(c, "SaveButton").PerformClick();
         Assert.Equal(new[] { file }, Directory.GetFiles(Helpers.UserConfig));
         Assert.Equal(Standard.Replace("name en_US", "name mine").Replace("standard_keyboard 1", "standard_keyboard 0"), File.ReadAllText(file));
