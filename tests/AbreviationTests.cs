@@ -28,6 +28,15 @@ public class AbreviationTests
         return Grid(form).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
     }
 
+    /// <summary>Clicks the cell, types text in it and clicks the next cell, as a user does.</summary>
+    static void Type(dgv grid, int column, int row, string text, int nextColumn, int nextRow)
+    {
+        grid.CurrentCell = grid[column, row];
+        grid.BeginEdit(true);
+        grid.EditingControl.Text = text;
+        grid.CurrentCell = grid[nextColumn, nextRow];
+    }
+
     [Fact]
     public void LoadsTheListFromItsFile()
     {
@@ -62,6 +71,15 @@ public class AbreviationTests
     }
 
     [Fact]
+    public void AKeyPressedBeforeAnyCellIsChosenDoesNothing()
+    {
+        AbreviationForm form = Open(null);
+        form.Show();
+        Assert.False(Helpers.Press(Grid(form), Keys.A));
+        form.Close();
+    }
+
+    [Fact]
     public void OtherCharactersAreRemovedAndTheLettersOnlyHintShowsOnce()
     {
         AbreviationForm form = Open(List);
@@ -91,6 +109,37 @@ public class AbreviationTests
         grid.EndEdit();
         Assert.Equal(new[] { Duplicate }, Helpers.Answering(DialogResult.OK, () => grid[0, 1].Value = "bj").ToArray());
         Assert.Equal(new[] { "bj=Bonjour", "ty=Thank you" }, Rows(form));
+        form.Close();
+    }
+
+    [Fact]
+    public void ANewLineTypedAbbreviationFirstIsKeptCheckedAndSaved()
+    {
+        AbreviationForm form = Open(List);
+        form.Show();
+        dgv grid = Grid(form);
+        Helpers.Answering(DialogResult.OK, () => Type(grid, 0, 2, "b-rb", 1, 2));
+        Type(grid, 1, 2, "Be right back", 0, 0);
+        Assert.Equal(new[] { "bj=Bonjour", "ty=Thank you", "brb=Be right back" }, Rows(form));
+        Assert.True(grid.Rows[3].IsNewRow);
+        Helpers.Get<Button>(form, "SaveButton").PerformClick();
+        Assert.Equal("Be right back", new AbreviationForm().abrevCheck("brb"));
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ADuplicateTypedOnANewLineShowsItsMessageOnceAndTheLineGoes(bool expansionFirst)
+    {
+        AbreviationForm form = Open(List);
+        form.Show();
+        dgv grid = Grid(form);
+        if (expansionFirst)
+            Type(grid, 1, 2, "Bye", 0, 2);
+        Assert.Equal(new[] { Duplicate }, Helpers.Answering(DialogResult.OK, () => Type(grid, 0, 2, "bj", 1, 0)).Skip(1).ToArray());
+        Application.DoEvents();
+        Assert.Equal(new[] { "bj=Bonjour", "ty=Thank you" }, Rows(form));
+        Assert.Equal(3, grid.Rows.Count);
         form.Close();
     }
 

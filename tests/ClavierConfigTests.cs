@@ -84,6 +84,7 @@ public class ClavierConfigTests
         UserKeyboard("mine");
         ClavierConfig c = new ClavierConfig();
         c.Show();
+        Assert.False(Helpers.Press(Grid(c), Keys.X));
         Names(c).SelectedIndex = 0;
         Grid(c).CurrentCell = Grid(c)[1, 1];
         Assert.True(Helpers.Press(Grid(c), Keys.X));

@@ -48,7 +48,10 @@ static class Helpers
         return c.PreProcessMessage(ref m);
     }
 
-    /// <summary>Runs action, answers each message box it shows with answer, and gives their texts.</summary>
+    /// <summary>
+    /// Runs action, answers each message box it shows with answer, and gives their texts; a sixth
+    /// box throws, so that endless boxes fail the test.
+    /// </summary>
     public static List<string> Answering(DialogResult answer, Action action)
     {
         List<string> texts = new List<string>();
@@ -60,6 +63,8 @@ static class Helpers
                 texts.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                 f.DialogResult = answer;
             }
+            if (texts.Count > 5)
+                throw new InvalidOperationException("The message boxes do not end.");
         };
         timer.Start();
         try { action(); }

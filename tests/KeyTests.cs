@@ -29,10 +29,10 @@ public class KeyTests
         form.Show();
         List<Keys> reported = new List<Keys>();
         grid.dgv_KeyDown += (s, e) => { reported.Add(e.KeyCode); grid.key_block = e.KeyCode == Keys.D1; };
+        grid.CurrentCell = grid[0, 0];
         Assert.False(Helpers.Press(grid, Keys.A));
         Assert.True(Helpers.Press(grid, Keys.D1));
         Helpers.Press(grid, Keys.Down);
-        grid.CurrentCell = grid[0, 0];
         grid.BeginEdit(false);
         Assert.True(Helpers.Press(grid.EditingControl, Keys.D1));
         Assert.False(Helpers.Press(grid.EditingControl, Keys.B));

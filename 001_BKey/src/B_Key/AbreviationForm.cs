@@ -331,9 +331,11 @@ namespace B_Key
                 int index = this.abreviationGridView.CurrentCell.RowIndex;
 
                 //supprime la ligne si la valeur est nulle
+                // A line goes once the edit is over: mono commits the edit again, or moves to a line
+                // that is gone, when the edited line goes during the commit.
                 if (this.abreviationGridView.CurrentCell.Value == null || this.abreviationGridView.CurrentCell.Value.ToString() == "")
                 {
-                    this.abreviationGridView.Rows.Remove(this.abreviationGridView.Rows[index]);
+                    this.BeginInvoke(new Action<DataGridViewRow>(this.abreviationGridView.Rows.Remove), this.abreviationGridView.Rows[index]);
                 }
                 else
                 {
@@ -345,7 +347,7 @@ namespace B_Key
                     { //si l'abbréviation existe déjà
                         //si j'ajoute une ligne par programme, il ne connait pas old_abrev
                         if (this.old_abrev == "" || this.old_abrev == String.Empty)
-                            this.abreviationGridView.Rows.Remove(this.abreviationGridView.Rows[index]);
+                            this.BeginInvoke(new Action<DataGridViewRow>(this.abreviationGridView.Rows.Remove), this.abreviationGridView.Rows[index]);
                         else
                         {
                             this.abreviationGridView.CurrentCell.Value = this.old_abrev;
