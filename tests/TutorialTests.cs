@@ -41,6 +41,7 @@ public class TutorialTests
     [InlineData(null, "Didacticiel de B-Key", "(Espace)")]
     [InlineData("BKey Config\nClavier 1\nBKey 2\n", "Didacticiel de B-Key", "(Espace)")]
     [InlineData("BKey Config\nLangue x\nClavier 1\nBKey 2\n", "Didacticiel de B-Key", "(Espace)")]
+    [InlineData("BKey Config\nLangue 4\nClavier 1\nBKey 2\n", "Didacticiel de B-Key", "(Espace)")]
     [InlineData("BKey Config\nLangue 1\nClavier 1\nBKey x\n", "B-Key Lehrprogramm", "(Zwischenraum)")]
     [InlineData("BKey Config\nLangue 3\nClavier 1\nBKey 1\n", "Istruzione di B-Key", "(Clic destro)")]
     public void KeepsWhatWasReadBeforeAFaultElseFrenchAndSpace(string config, string title, string toggle)

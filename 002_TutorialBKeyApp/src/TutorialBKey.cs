@@ -238,8 +238,8 @@ namespace TutorialBKeyApp
         /// <summary>
         /// The keys are searched one after another on the same reader, so the file must list "BKey
         /// Config", "Langue ", "Clavier " and "BKey " in that order, each within 10 lines of the
-        /// previous match. The result is false on any missing key or unparsable number. Fields
-        /// already read keep their new values.
+        /// previous match. The result is false on any missing key, unparsable number or unknown
+        /// language. Fields already read keep their new values.
         /// </summary>
         private bool readConfig() //Lecture des données dans le fichier C:\Documents and Settings\“user”\Mes documents\B-Key\config\Bkey.bkcfg
         {
@@ -279,11 +279,17 @@ namespace TutorialBKeyApp
             int var_int;
             try
             {
-                // Throws on text that is not an integer or that overflows Int32. No range check
-                // follows, so the cast below accepts any integer.
+                // Throws on text that is not an integer or that overflows Int32.
                 var_int = Convert.ToInt32(var);
             }
             catch
+            {
+                sr.Close();
+                return false;
+            }
+            // A language outside the four string entries stops reading like a number that does
+            // not parse.
+            if (!Enum.IsDefined(typeof(LANGUE), var_int))
             {
                 sr.Close();
                 return false;
