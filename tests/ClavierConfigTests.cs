@@ -18,17 +18,28 @@ public class ClavierConfigTests
         return path;
     }
 
-    static ComboBox Names(ClavierConfig c)
+    static ComboBox Names(Form c)
     {
         return Helpers.Get<ComboBox>(c, "KLNamecomboBox");
     }
 
-    static dgv Grid(ClavierConfig c)
+    static dgv Grid(Form c)
     {
         return Helpers.Get<dgv>(c, "dataGridView1");
     }
 
-    static void NewName(ClavierConfig c, string name)
+    static int Count(Form c)
+    {
+        return Helpers.Get<int>(c, "nbKLconfig");
+    }
+
+    /// <summary>The loaded config of that name, of either dialog.</summary>
+    static object Config(Form c, string name)
+    {
+        return Helpers.Get<Array>(c, "klconfig").Cast<object>().Take(Count(c)).Single(k => Helpers.Get<string>(k, "name") == name);
+    }
+
+    static void NewName(Form c, string name)
     {
         Names(c).Text = name;
         Helpers.Call(c, "KLNamecomboBox_defocused", Names(c), EventArgs.Empty);
@@ -43,13 +54,13 @@ public class ClavierConfigTests
     /// Makes the config "my board" (Z to A), changes the user's "mine" (B to X), then clicks button,
     /// which hides the dialog and raises clavier_config_hide once.
     /// </summary>
-    static ClavierConfig EditAndClose(string button)
+    static Form EditAndClose(Type type, string button)
     {
         Helpers.ResetUserConfig();
         UserKeyboard("mine");
-        ClavierConfig c = new ClavierConfig();
+        Form c = (Form)Activator.CreateInstance(type);
         int hidden = 0;
-        c.clavier_config_hide += delegate { hidden++; };
+        type.GetEvent("clavier_config_hide").AddEventHandler(c, (EventHandler)delegate { hidden++; });
         c.Show();
         NewName(c, "my board");
         Grid(c).CurrentCell = Grid(c)[1, 25];
@@ -124,7 +135,7 @@ public class ClavierConfigTests
     [Fact]
     public void SaveWritesTheChangedAndTheNewConfigsThatLoadBackAsWritten()
     {
-        ClavierConfig c = EditAndClose("SaveButton");
+        ClavierConfig c = (ClavierConfig)EditAndClose(typeof(ClavierConfig), "SaveButton");
         ClavierConfig next = new ClavierConfig();
         Assert.Equal(3, next.nbKLconfig);
         foreach (string name in new[] { "mine", "my_board" })
@@ -142,32 +153,79 @@ public class ClavierConfigTests
     }
 
     [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void DeleteTakesTheConfigOutAndSaveRemovesItsFileOrCancelBringsItBack(bool save)
+    [InlineData(typeof(ClavierConfig), true)]
+    [InlineData(typeof(ClavierConfig), false)]
+    [InlineData(typeof(B_Key.ClavierConfig), true)]
+    [InlineData(typeof(B_Key.ClavierConfig), false)]
+    public void DeleteTakesTheConfigOutAndSaveRemovesItsFileOrCancelBringsItBack(Type type, bool save)
     {
         Helpers.ResetUserConfig();
         string file = UserKeyboard("mine");
-        ClavierConfig c = new ClavierConfig();
+        Form c = (Form)Activator.CreateInstance(type);
         c.Show();
         Names(c).SelectedIndex = 0;
         Helpers.Get<Button>(c, "DeleteButton").PerformClick();
         Assert.Empty(Names(c).Items);
-        Assert.Equal(1, c.nbKLconfig);
+        Assert.Equal(1, Count(c));
         Helpers.Get<Button>(c, save ? "SaveButton" : "AnnulerButton").PerformClick();
         Assert.Equal(!save, File.Exists(file));
-        Assert.Equal(save ? 1 : 2, c.nbKLconfig);
+        Assert.Equal(save ? 1 : 2, Count(c));
         Assert.Equal(save ? new object[0] : new object[] { "mine" }, Names(c).Items.Cast<object>().ToArray());
     }
 
-    [Fact]
-    public void CancelDropsTheEdits()
+    [Theory]
+    [InlineData(typeof(ClavierConfig))]
+    [InlineData(typeof(B_Key.ClavierConfig))]
+    public void CancelDropsTheEditsSoALaterSaveWritesOnlyTheNewOnes(Type type)
     {
-        ClavierConfig c = EditAndClose("AnnulerButton");
-        string file = Path.Combine(Helpers.UserConfig, "mine.klcfg");
+        Form c = EditAndClose(type, "AnnulerButton");
+        Assert.Equal(new object[] { "mine" }, Names(c).Items.Cast<object>().ToArray());
+        Assert.Equal("N", Grid(c)[1, 1].Value);
+        c.Show();
+        Grid(c).CurrentCell = Grid(c)[1, 2];
+        Helpers.Press(Grid(c), Keys.Y);
         Helpers.Get<Button>(c, "SaveButton").PerformClick();
-        Assert.Equal(new[] { file }, Directory.GetFiles(Helpers.UserConfig));
-        Assert.Equal(Standard.Replace("name en_US", "name mine").Replace("standard_keyboard 1", "standard_keyboard 0"), File.ReadAllText(file));
+        Assert.Equal(new[] { Path.Combine(Helpers.UserConfig, "mine.klcfg") }, Directory.GetFiles(Helpers.UserConfig));
+        Keys[] saved = Helpers.Get<Keys[]>(Config((Form)Activator.CreateInstance(type), "mine"), "tblBKey");
+        Assert.Equal(new[] { Keys.N, Keys.Y }, new[] { saved[(int)Keys.B], saved[(int)Keys.C] });
+    }
+
+    [Theory]
+    [InlineData(typeof(ClavierConfig))]
+    [InlineData(typeof(B_Key.ClavierConfig))]
+    public void ASaveThatCannotWriteSaysSoAndKeepsTheEdits(Type type)
+    {
+        Helpers.ResetUserConfig();
+        string file = UserKeyboard("mine");
+        Form c = (Form)Activator.CreateInstance(type);
+        c.Show();
+        NewName(c, "a/b");
+        Names(c).SelectedIndex = 0;
+        Grid(c).CurrentCell = Grid(c)[1, 1];
+        Helpers.Press(Grid(c), Keys.X);
+        File.Delete(file);
+        Directory.CreateDirectory(file);
+        Assert.Equal(new[] { "Erreur: B-Key n'arrive pas à écrire dans le fichier \"mine.klcfg\".", "Erreur: B-Key n'arrive pas à écrire dans le fichier \"a/b.klcfg\"." },
+            Helpers.Answering(DialogResult.OK, () => Helpers.Get<Button>(c, "SaveButton").PerformClick()).ToArray());
+        Assert.True(Helpers.Get<bool>(Config(c, "mine"), "modified"));
+        Assert.Equal(2, Count(c));
+        Assert.Equal(new object[] { "mine" }, Names(c).Items.Cast<object>().ToArray());
+    }
+
+    [Theory]
+    [InlineData(typeof(ClavierConfig))]
+    [InlineData(typeof(B_Key.ClavierConfig))]
+    public void WithEverySlotUsedLeavingTheNamesWithNoneChosenMakesNoConfig(Type type)
+    {
+        Helpers.ResetUserConfig();
+        for (int i = 1; i < 15; i++)
+            UserKeyboard("k" + i);
+        Form c = (Form)Activator.CreateInstance(type);
+        c.Show();
+        Assert.Equal(15, Count(c));
+        Helpers.Call(c, "KLNamecomboBox_defocused", Names(c), EventArgs.Empty);
+        Assert.Empty(Grid(c).Rows);
+        c.Close();
     }
 
     [Theory]

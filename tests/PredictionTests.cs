@@ -50,7 +50,7 @@ public class PredictionTests
     }
 
     [Fact]
-    public void ProposesTheWordsThatFollowAWordAndAnUnknownWordOnlyEmptiesTheAdvice()
+    public void ProposesTheWordsThatFollowAWordAndAnUnknownWordEmptiesTheAdvice()
     {
         PredictionForm form = new PredictionForm();
         form.loadRelations(0, 2, "bonne");
@@ -58,7 +58,7 @@ public class PredictionTests
         Assert.Equal(new[] { "journée", "soirée" }, form.GetRelationships().Select(r => r.GetLastWord().Text).ToArray());
         form.loadRelations(0, 2, "inconnu");
         Assert.Empty(form.GetAdvicedWords());
-        Assert.Equal(2, Labels(form).Length);
+        Assert.Empty(Labels(form));
     }
 
     [Fact]

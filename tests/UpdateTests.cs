@@ -31,10 +31,12 @@ public class UpdateTests
         return "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/";
     }
 
-    static bool Control(string url, update.updateType type)
+    static bool Control(string url, update.updateType type, string culture = "")
     {
-        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-        return new update(url, "version.txt", "setup.exe", "B-Key").control("1.0", type, update.langue.anglais);
+        CultureInfo before = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+        try { return new update(url, "version.txt", "setup.exe", "B-Key").control("1.0", type, update.langue.anglais); }
+        finally { Thread.CurrentThread.CurrentCulture = before; }
     }
 
     [Fact]
@@ -76,6 +78,16 @@ public class UpdateTests
         Assert.Equal(message == null ? new string[0] : new[] { message },
             Helpers.Answering(DialogResult.OK, () => result = Control(url, manual ? update.updateType.manual : update.updateType.auto)).ToArray());
         Assert.False(result);
+    }
+
+    [Theory]
+    [InlineData("fr-FR")]
+    [InlineData("de-DE")]
+    public void TheVersionsReadTheSameInEveryCulture(string culture)
+    {
+        string url = Serve("0.95");
+        Assert.Equal(new[] { "Update: There are no new updates available." },
+            Helpers.Answering(DialogResult.OK, () => Control(url, update.updateType.manual, culture)).ToArray());
     }
 
     [Fact]

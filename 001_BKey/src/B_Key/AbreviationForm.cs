@@ -249,7 +249,7 @@ namespace B_Key
             int iNbrLine;
             try
             {
-                iNbrLine = Convert.ToInt32(sizeStr, 16);
+                iNbrLine = Convert.ToInt32(sizeStr);
             }
             catch
             {

@@ -172,9 +172,9 @@ namespace B_Key
                                                        "Verifichi prego la vostar connessione ad Internet." };
         /// <summary>
         /// A continuation meant to follow another text, such as the program name. It has no leading
-        /// capital, and in German, English and Italian it starts with a space for the join.
+        /// capital, and it starts with a space for the join.
         /// </summary>
-        public readonly string[] cannotDownload2 = { "n'arrive pas à télécharger l'exécutable.",
+        public readonly string[] cannotDownload2 = { " n'arrive pas à télécharger l'exécutable.",
                                                     " kann die ausfuhrbare Datei nicht herunterzuladen.",
                                                     " does not manage to download the executable.",
                                                     " non arriva a scaricare l'eseguibile." };

@@ -219,7 +219,7 @@ namespace B_Key
         private BabelText text = new BabelText();
         private int selectedKL = 0; // le clavier sélectionné dans keyboardConfig.KLnameComboBox
         private int language = 0;
-        private string[] fileToDelete = new string[10];
+        private string[] fileToDelete = new string[maxKL + 1];
 
         public event EventHandler clavier_config_hide; // event declaration
 
@@ -279,9 +279,15 @@ namespace B_Key
         {
             this.Hide();
 
-            // Clearing the flags means the next Save will not write these configs.
-            for (int i = 0; i < nbKLconfig; i++)
+            // A changed config is read back from its file, which drops its edits; the load's second
+            // name in the combo box goes. Clearing the flags means the next Save will not write
+            // these configs.
+            for (int i = 0; i < nbKLconfig; i++) {
+                string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "B-Key\\config") + "\\" + klconfig[i].name + ".klcfg";
+                if (klconfig[i].modified && File.Exists(file) && loadClavierconfig(file, i))
+                    KLNamecomboBox.Items.RemoveAt(KLNamecomboBox.Items.Count - 1);
                 klconfig[i].modified = false;
+            }
             // Drops the pending new config.
             if (nbKLconfig < maxKL)
                 klconfig[nbKLconfig].name = null;
@@ -299,9 +305,11 @@ namespace B_Key
 
             if (clavier_config_hide != null)
                 clavier_config_hide(this, e);
-            // Restores a selection if Cancel left none.
+            // Restores a selection if Cancel left none, else shows the selected config as read back.
             if (KLNamecomboBox.SelectedIndex < 0 && KLNamecomboBox.Items.Count > 0)
                 KLNamecomboBox.SelectedIndex = 0;
+            else if (KLNamecomboBox.SelectedIndex >= 0)
+                actualizeDataGrid();
         }
 
         // event SaveButton
@@ -310,18 +318,18 @@ namespace B_Key
             this.Hide();
 
             // sauvegarde des configs modifiees
+            // A config that could not be written stays modified.
             for (int i = 0; i < nbKLconfig; i++) {
                 if (klconfig[i].modified) {
-                    saveClavierConfig(klconfig[i]);
-                    klconfig[i].modified = false;
+                    klconfig[i].modified = !saveClavierConfig(klconfig[i]);
                 }
             }
 
             // sauvegarde nouvelle config
             if (nbKLconfig < maxKL) {
-                // A named pending config is saved and becomes live once the count is incremented.
-                if (klconfig[nbKLconfig].name != null) {
-                    saveClavierConfig(klconfig[nbKLconfig]);
+                // A named pending config becomes live once it is written and the count is
+                // incremented; one that could not be written stays pending.
+                if (klconfig[nbKLconfig].name != null && saveClavierConfig(klconfig[nbKLconfig])) {
                     KLNamecomboBox.Items.AddRange(new object[] { klconfig[nbKLconfig].name });
                     nbKLconfig++;
                     if (nbKLconfig == maxKL)
@@ -349,9 +357,10 @@ namespace B_Key
             path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "B-Key\\config");
             path = path + "\\" + config.name + ".klcfg";
             try {
-                // A name that cannot form a valid path makes the save fail and return false.
+                // A name that cannot form a valid path makes the save fail, say so and return false.
                 sw = new StreamWriter(path);
             } catch { // fichier invalide
+                MessageBox.Show(text.cannotWrite[language] + "\"" + config.name + ".klcfg\".", text.erreur[language], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
@@ -692,8 +701,9 @@ namespace B_Key
         // le contenu du comboBox respecte le critère
         private void KLNamecomboBox_defocused(object sender, EventArgs e)
         {
-            // A selected existing item means the text is not a new name.
-            if (KLNamecomboBox.SelectedItem != null) // si elle contient une valeur déjà exitante ==> on return
+            // A selected existing item means the text is not a new name. A new one needs a free
+            // slot and a config to copy.
+            if (KLNamecomboBox.SelectedItem != null || nbKLconfig == maxKL || nbKLconfig == 0) // si elle contient une valeur déjà exitante ==> on return
                 return;
             if (klconfig[nbKLconfig].name == "") // si la nouvelle valeur est vide ==> on return
                 return;
@@ -702,9 +712,10 @@ namespace B_Key
             if (newName == "") // si le combobox est vide ==> on return
                 return;
 
-            // A name already used by a loaded config does not create a new one.
+            // A name already used by a loaded config, once its spaces are underscores, does not
+            // create a new one.
             for (int i = 0; i < nbKLconfig; i++) // on vérifie qu'il n'y a pas déjà un clavier portant ce nom
-                if (newName == klconfig[i].name) // si le nom est déjà pris ==> on return
+                if (newName.Replace(" ", "_") == klconfig[i].name) // si le nom est déjà pris ==> on return
                     return;
 
             

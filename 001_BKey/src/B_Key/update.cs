@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Net;
 using System.Diagnostics;
 using System.IO;
+using System.Globalization;
 
 namespace B_Key
 {
@@ -106,7 +107,7 @@ namespace B_Key
             }
 
 
-            if (Convert.ToDouble(versionTxt) > Convert.ToDouble(actualVersion))
+            if (Convert.ToDouble(versionTxt, CultureInfo.InvariantCulture) > Convert.ToDouble(actualVersion, CultureInfo.InvariantCulture))
             {
                 string message = txtNewUpdateDispo[(int)lan];
                 message += txtNewUpdateDispo2[(int)lan] + appName + " " + versionTxt + "\n";

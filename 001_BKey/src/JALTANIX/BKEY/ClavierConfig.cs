@@ -203,6 +203,14 @@ namespace JALTANIX.BKEY
             // cancel modifications
             for (int i = 0; i < nbKLconfig; i++)
             {
+                // A changed config is read back from its file, which drops its edits, and the
+                // second copy of its name that the load adds to the combo box is removed.
+                String path1 = Path.Combine(Environment.GetFolderPath(
+                    Environment.SpecialFolder.Personal), @"B-Key\config") + "\\" + klconfig[i].name + ".klcfg";
+                if (klconfig[i].modified && File.Exists(path1) && loadClavierconfig(path1, i))
+                {
+                    KLNamecomboBox.Items.RemoveAt(KLNamecomboBox.Items.Count - 1);
+                }
                 // Clearing the flags keeps the next save from writing these configs.
                 klconfig[i].modified = false;
             }
@@ -237,11 +245,15 @@ namespace JALTANIX.BKEY
                 handler(this, e);
             }
             // Setting SelectedIndex raises SelectedIndexChanged, which sets selectedKL and refills
-            // the grid.
+            // the grid. A config still selected is shown as read back.
             if (KLNamecomboBox.SelectedIndex < 0
                 && (KLNamecomboBox.Items.Count > 0))
             {
                 KLNamecomboBox.SelectedIndex = 0;
+            }
+            else if (KLNamecomboBox.SelectedIndex >= 0)
+            {
+                actualizeDataGrid();
             }
         }
 
@@ -255,19 +267,19 @@ namespace JALTANIX.BKEY
             {
                 if (klconfig[i].modified)
                 {
-                    saveClavierConfig(klconfig[i]);
-                    klconfig[i].modified = false;
+                    // A config that could not be written stays modified.
+                    klconfig[i].modified = !saveClavierConfig(klconfig[i]);
                 }
             }
 
             // Save the new keyboard config
 
-            if ((nbKLconfig < maxKL) && (klconfig[nbKLconfig].name != null))
+            if ((nbKLconfig < maxKL) && (klconfig[nbKLconfig].name != null)
+                && saveClavierConfig(klconfig[nbKLconfig]))
             {
-                // A pending new config is written only if the scratch slot was given a name. Its
-                // name joins the combo box only now, and nbKLconfig grows so the slot stops being
-                // scratch.
-                saveClavierConfig(klconfig[nbKLconfig]);
+                // A pending new config is written only if the scratch slot was given a name. Once
+                // written, its name joins the combo box, and nbKLconfig grows so the slot stops
+                // being scratch; one that could not be written stays pending.
                 this.KLNamecomboBox.Items.AddRange(
                                 new object[] { klconfig[nbKLconfig].name });
                 nbKLconfig++;
@@ -310,7 +322,7 @@ namespace JALTANIX.BKEY
 
             // The config name is also the file name, in the user's B-Key\config folder, and an
             // existing file with that name is replaced. If the file cannot be opened, nothing is
-            // written and false is returned.
+            // written, a message says so and false is returned.
             path2 = path2 + "\\" + config.name + ".klcfg";
 
             StreamWriter writer;
@@ -320,6 +332,8 @@ namespace JALTANIX.BKEY
             }
             catch
             {
+                MessageBox.Show(text.cannotWrite[language] + "\"" + config.name + ".klcfg\".",
+                    text.erreur[language], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 
@@ -1033,9 +1047,11 @@ namespace JALTANIX.BKEY
             // with its defocused since it is a dictionnary
 
             // Check if a KLConfig is not write
-            if (KLNamecomboBox.SelectedItem != null)
+            if (KLNamecomboBox.SelectedItem != null || nbKLconfig == maxKL
+                || nbKLconfig == 0)
             {
-                // Choosing an existing config needs no new slot.
+                // Choosing an existing config needs no new slot. A new one needs a free slot and
+                // a config to copy.
                 return;
             }
             // if the new keyboard config form is empty
@@ -1058,7 +1074,8 @@ namespace JALTANIX.BKEY
             {
                 // Names must be unique because they are the keys for combo-box lookup and the file
                 // names.
-                if (name1 == klconfig[i].name)
+                // Spaces become underscores in the name below, so the check compares that form.
+                if (name1.Replace(" ", "_") == klconfig[i].name)
                 {
                     return;
                 }

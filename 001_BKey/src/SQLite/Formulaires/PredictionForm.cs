@@ -204,9 +204,10 @@ namespace SQLite.Formulaires
             }
             else
             {
-                // An unknown word only empties advicedWords. The shown items and
-                // adviceRelationships keep their previous contents.
+                // An unknown word empties advicedWords and the shown items.
+                // adviceRelationships keeps its previous contents.
                 advicedWords.Clear();
+                lstChoix.Items.Clear();
             }
         }
            
