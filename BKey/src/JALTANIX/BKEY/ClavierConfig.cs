@@ -205,9 +205,9 @@ namespace JALTANIX.BKEY
             {
                 // A changed config is read back from its file, which drops its edits, and the
                 // second copy of its name that the load adds to the combo box is removed.
-                String path1 = Path.Combine(Environment.GetFolderPath(
+                String path = Path.Combine(Environment.GetFolderPath(
                     Environment.SpecialFolder.Personal), @"B-Key\config") + "\\" + klconfig[i].name + ".klcfg";
-                if (klconfig[i].modified && File.Exists(path1) && loadClavierconfig(path1, i))
+                if (klconfig[i].modified && File.Exists(path) && loadClavierconfig(path, i))
                 {
                     KLNamecomboBox.Items.RemoveAt(KLNamecomboBox.Items.Count - 1);
                 }
@@ -317,18 +317,18 @@ namespace JALTANIX.BKEY
 
 
             // Opens the file and goes through a catch if an exception is thrown
-            String path2 = Path.Combine(Environment.GetFolderPath(
+            String path = Path.Combine(Environment.GetFolderPath(
                 Environment.SpecialFolder.Personal), @"B-Key\config");
 
             // The config name is also the file name, in the user's B-Key\config folder, and an
             // existing file with that name is replaced. If the file cannot be opened, nothing is
             // written, a message says so and false is returned.
-            path2 = path2 + "\\" + config.name + ".klcfg";
+            path = path + "\\" + config.name + ".klcfg";
 
             StreamWriter writer;
             try
             {
-                writer = new StreamWriter(path2);
+                writer = new StreamWriter(path);
             }
             catch
             {
@@ -342,18 +342,18 @@ namespace JALTANIX.BKEY
             writer.WriteLine("");
 
             // Name of the keyboard
-            path2 = "name " + config.name;
-            writer.WriteLine(path2);
+            path = "name " + config.name;
+            writer.WriteLine(path);
 
             // Value of the keyboard
-            path2 = Convert.ToString(config.value, 16);
+            path = Convert.ToString(config.value, 16);
             // This pads to at least four hex digits, so 0x409 is written "value 0x0409". Negative
             // values are written as eight two's-complement digits, which Convert.ToInt32 with base
             // 16 reads back unchanged.
-            while (path2.Length < 4)
-                path2 = "0" + path2;
-            path2 = "value 0x" + path2;
-            writer.WriteLine(path2);
+            while (path.Length < 4)
+                path = "0" + path;
+            path = "value 0x" + path;
+            writer.WriteLine(path);
 
             if (config.standard_keyboard)
             {
@@ -366,38 +366,37 @@ namespace JALTANIX.BKEY
 
             writer.WriteLine("");
 
-            int length;
             /*** BKey ***/
             writer.WriteLine("BKey config");
-            path2 = "size " + config.tblBKey2.Length;
-            writer.WriteLine(path2);
+            path = "size " + config.tblBKey2.Length;
+            writer.WriteLine(path);
             for (i = 0; i < config.tblBKey2.Length; i++)
             {
                 // An enum's GetHashCode is its underlying value, so hash is the key code (Keys.A
                 // gives 65) and indexes the 256-entry tables. Text after " //" is for readers
                 // only, because the loader reads just the first two tokens.
                 int hash = config.tblBKey2[i].GetHashCode();
-                path2 = hash + " " +
+                path = hash + " " +
                     config.tblBKey[hash].GetHashCode() +
                     " //"+config.tblBKey2[i].ToString() + 
                     "->" + config.tblBKey[hash].ToString();
-                writer.WriteLine(path2);
+                writer.WriteLine(path);
             }
 
             writer.WriteLine("");
 
             /*** Modified Key ***/
             writer.WriteLine("Modified Key");
-            path2 = "size " + config.modKey.Length;
-            writer.WriteLine(path2);
+            path = "size " + config.modKey.Length;
+            writer.WriteLine(path);
             for (i = 0; i < config.modKey.Length; i++)
             {
                 int hash = config.modKey[i].GetHashCode();
-                path2 = hash + " " +
+                path = hash + " " +
                     config.newModKey[hash].GetHashCode() + " //"
                     + config.modKey[i].ToString() + "->" +
                     config.newModKey[hash].ToString();
-                writer.WriteLine(path2);
+                writer.WriteLine(path);
             }
 
             writer.WriteLine("");
@@ -415,17 +414,17 @@ namespace JALTANIX.BKEY
                     i++;
                 }
             }
-            path2 = "size " + i;
-            writer.WriteLine(path2);
+            path = "size " + i;
+            writer.WriteLine(path);
             for (i = 0; i < config.Oem.Length; i++)
             {
                 if (config.Oem[i] != null)
                 {
                     // Only the code of the first character is stored, and it loads back as a
                     // one-character string.
-                    path2 = i + " " + (int)config.Oem[i][0] + " //"
+                    path = i + " " + (int)config.Oem[i][0] + " //"
                         + intToKey[i] + " " + config.Oem[i];
-                    writer.WriteLine(path2);
+                    writer.WriteLine(path);
                 }
             }
 
@@ -433,39 +432,36 @@ namespace JALTANIX.BKEY
 
             /*** Normal Key ***/
             writer.WriteLine("Normal Key");
-            length = config.tabNormals.Count;
-            path2 = "size " + length;
-            writer.WriteLine(path2);
+            path = "size " + config.tabNormals.Count;
+            writer.WriteLine(path);
             foreach (KeyValuePair<int,string> c in config.tabNormals)
             {
-                path2 = c.Key + " " + c.Value;
-                writer.WriteLine(path2);
+                path = c.Key + " " + c.Value;
+                writer.WriteLine(path);
             }
 
             writer.WriteLine("");
 
             /*** Shift Key ***/
             writer.WriteLine("Shift Key");
-            length = config.tabShift.Count;
-            path2 = "size " + length;
-            writer.WriteLine(path2);
+            path = "size " + config.tabShift.Count;
+            writer.WriteLine(path);
             foreach (KeyValuePair<int, string> c in config.tabShift)
             {
-                path2 = c.Key + " " + c.Value;
-                writer.WriteLine(path2);
+                path = c.Key + " " + c.Value;
+                writer.WriteLine(path);
             }
 
             writer.WriteLine("");
 
             /*** AltGr Key ***/
             writer.WriteLine("AltGr Key");
-            length = config.tabAltGr.Count;
-            path2 = "size " + length;
-            writer.WriteLine(path2);
+            path = "size " + config.tabAltGr.Count;
+            writer.WriteLine(path);
             foreach (KeyValuePair<int, string> c in config.tabAltGr)
             {
-                path2 = "" + c.Key + " " + c.Value;
-                writer.WriteLine(path2);
+                path = c.Key + " " + c.Value;
+                writer.WriteLine(path);
             }
 
             writer.WriteLine("end");
@@ -493,8 +489,8 @@ namespace JALTANIX.BKEY
             klconfig[nbKL].tabShift = new Dictionary<int, string>();
             klconfig[nbKL].tabAltGr = new Dictionary<int, string>();
 
-            string nfds;
-            string path2;
+            string line;
+            string token;
             string[] tokenStr;
             int size;
             int a;
@@ -510,36 +506,36 @@ namespace JALTANIX.BKEY
             //*** Name of the keyboard ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("name "));
+            } while (!line.Contains("name "));
 
             // Only the first token after "name " is kept, so a stored name cannot contain spaces.
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
             }
-            klconfig[nbKL].name = path2;
+            klconfig[nbKL].name = token;
 
             /*** Value of the name ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("value "));
+            } while (!line.Contains("value "));
 
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
@@ -548,7 +544,7 @@ namespace JALTANIX.BKEY
             {
                 // Convert.ToInt32 with base 16 accepts the "0x" prefix that saveClavierConfig
                 // writes.
-                klconfig[nbKL].value = Convert.ToInt32(path2, 16);
+                klconfig[nbKL].value = Convert.ToInt32(token, 16);
             }
             catch
             {
@@ -559,24 +555,24 @@ namespace JALTANIX.BKEY
             // The file stores the whole layout handle, and its upper four hex digits become the
             // layout id. For "value 0x12341234", dropping the last four characters leaves
             // "0x1234", dropping "0x" leaves "1234", and LoadKeyboardLayout gets "00001234".
-            path2 = path2.Remove(path2.Length - 4);
-            path2 = path2.Remove(0, 2);
-            while (path2.Length < 4)
-                path2 = "0" + path2;
-            klconfig[nbKL].keyboardLayout = LoadKeyboardLayout("0000" + path2, 0);
+            token = token.Remove(token.Length - 4);
+            token = token.Remove(0, 2);
+            while (token.Length < 4)
+                token = "0" + token;
+            klconfig[nbKL].keyboardLayout = LoadKeyboardLayout("0000" + token, 0);
             /*** standard keyboard ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("standard_keyboard "));
+            } while (!line.Contains("standard_keyboard "));
 
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
@@ -584,7 +580,7 @@ namespace JALTANIX.BKEY
             try
             {
                 // The flag is read as hex, but only zero versus non-zero matters.
-                a = Convert.ToInt32(path2, 16);
+                a = Convert.ToInt32(token, 16);
             }
             catch
             {
@@ -605,32 +601,32 @@ namespace JALTANIX.BKEY
             /*** BKey ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("BKey config"));
+            } while (!line.Contains("BKey config"));
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("size "));
+            } while (!line.Contains("size "));
 
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
             }
             try
             {
-                size = Convert.ToInt32(path2);
+                size = Convert.ToInt32(token);
             }
             catch
             {
@@ -641,8 +637,8 @@ namespace JALTANIX.BKEY
             klconfig[nbKL].tblBKey2 = new Keys[size];
             for (int i = 0; i < size; i++)
             {
-                nfds = file.ReadLine();
-                tokenStr = nfds.Split(' ');
+                line = file.ReadLine();
+                tokenStr = line.Split(' ');
                 try
                 {
                     a = Convert.ToInt32(tokenStr[0]);
@@ -654,15 +650,15 @@ namespace JALTANIX.BKEY
                 }
                 // Codes not set in initializeIntToKey read back as Keys.None.
                 klconfig[nbKL].tblBKey2[i] = intToKey[a];
-                path2 = getSecondString(nfds);
-                if (path2 == null)
+                token = getSecondString(line);
+                if (token == null)
                 {
                     file.Close();
                     return false;
                 }
                 try
                 {
-                    b = Convert.ToInt32(path2);
+                    b = Convert.ToInt32(token);
                 }
                 catch
                 {
@@ -676,32 +672,32 @@ namespace JALTANIX.BKEY
             /*** Modified Key ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("Modified Key"));
+            } while (!line.Contains("Modified Key"));
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("size "));
+            } while (!line.Contains("size "));
 
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
             }
             try
             {
-                size = Convert.ToInt32(path2);
+                size = Convert.ToInt32(token);
             }
             catch
             {
@@ -711,8 +707,8 @@ namespace JALTANIX.BKEY
             klconfig[nbKL].modKey = new Keys[size];
             for (int i = 0; i < klconfig[nbKL].modKey.Length; i++)
             {
-                nfds = file.ReadLine();
-                tokenStr = nfds.Split(' ');
+                line = file.ReadLine();
+                tokenStr = line.Split(' ');
                 try
                 {
                     a = Convert.ToInt32(tokenStr[0]);
@@ -723,15 +719,15 @@ namespace JALTANIX.BKEY
                     return false;
                 }
                 klconfig[nbKL].modKey[i] = intToKey[a];
-                path2 = getSecondString(nfds);
-                if (path2 == null)
+                token = getSecondString(line);
+                if (token == null)
                 {
                     file.Close();
                     return false;
                 }
                 try
                 {
-                    b = Convert.ToInt32(path2);
+                    b = Convert.ToInt32(token);
                 }
                 catch
                 {
@@ -744,32 +740,32 @@ namespace JALTANIX.BKEY
             /*** Oem Key ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("Oem Key"));
+            } while (!line.Contains("Oem Key"));
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("size "));
+            } while (!line.Contains("size "));
 
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
             }
             try
             {
-                size = Convert.ToInt32(path2);
+                size = Convert.ToInt32(token);
             }
             catch
             {
@@ -778,8 +774,8 @@ namespace JALTANIX.BKEY
             }
             for (int i = 0; i < size; i++)
             {
-                nfds = file.ReadLine();
-                tokenStr = nfds.Split(' ');
+                line = file.ReadLine();
+                tokenStr = line.Split(' ');
                 try
                 {
                     a = Convert.ToInt32(tokenStr[0]);
@@ -789,15 +785,15 @@ namespace JALTANIX.BKEY
                     file.Close();
                     return false;
                 }
-                path2 = getSecondString(nfds);
-                if (path2 == null)
+                token = getSecondString(line);
+                if (token == null)
                 {
                     file.Close();
                     return false;
                 }
                 try
                 {
-                    b = Convert.ToInt32(path2);
+                    b = Convert.ToInt32(token);
                 }
                 catch
                 {
@@ -810,31 +806,31 @@ namespace JALTANIX.BKEY
             /*** Normal Key ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("Normal Key"));
+            } while (!line.Contains("Normal Key"));
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("size "));
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            } while (!line.Contains("size "));
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
             }
             try
             {
-                size = Convert.ToInt32(path2);
+                size = Convert.ToInt32(token);
             }
             catch
             {
@@ -846,8 +842,8 @@ namespace JALTANIX.BKEY
 
             for (int i = 0; i < size; i++)
             {
-                nfds = file.ReadLine();
-                tokenStr = nfds.Split(' ');
+                line = file.ReadLine();
+                tokenStr = line.Split(' ');
                 try
                 {
                     a = Convert.ToInt32(tokenStr[0]);
@@ -857,44 +853,44 @@ namespace JALTANIX.BKEY
                     file.Close();
                     return false;
                 }
-                path2 = getSecondString(nfds);
-                if (path2 == null)
+                token = getSecondString(line);
+                if (token == null)
                 {
                     file.Close();
                     return false;
                 }
 
-                klconfig[nbKL].tabNormals.Add(a, path2);
+                klconfig[nbKL].tabNormals.Add(a, token);
             }
 
             /*** Shift Key ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("Shift Key"));
+            } while (!line.Contains("Shift Key"));
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("size "));
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            } while (!line.Contains("size "));
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
             }
             try
             {
-                size = Convert.ToInt32(path2);
+                size = Convert.ToInt32(token);
             }
             catch
             {
@@ -906,8 +902,8 @@ namespace JALTANIX.BKEY
 
             for (int i = 0; i < size; i++)
             {
-                nfds = file.ReadLine();
-                tokenStr = nfds.Split(' ');
+                line = file.ReadLine();
+                tokenStr = line.Split(' ');
                 try
                 {
                     a = Convert.ToInt32(tokenStr[0]);
@@ -917,44 +913,44 @@ namespace JALTANIX.BKEY
                     file.Close();
                     return false;
                 }
-                path2 = getSecondString(nfds);
-                if (path2 == null)
+                token = getSecondString(line);
+                if (token == null)
                 {
                     file.Close();
                     return false;
                 }
 
-                klconfig[nbKL].tabShift.Add(a, path2);
+                klconfig[nbKL].tabShift.Add(a, token);
             }
 
             /*** AltGr Key ***/
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("AltGr Key"));
+            } while (!line.Contains("AltGr Key"));
             do
             {
-                nfds = file.ReadLine();
-                if (nfds == null)
+                line = file.ReadLine();
+                if (line == null)
                 {
                     file.Close();
                     return false;
                 }
-            } while (!nfds.Contains("size "));
-            path2 = getSecondString(nfds);
-            if (path2 == null)
+            } while (!line.Contains("size "));
+            token = getSecondString(line);
+            if (token == null)
             {
                 file.Close();
                 return false;
             }
             try
             {
-                size = Convert.ToInt32(path2);
+                size = Convert.ToInt32(token);
             }
             catch
             {
@@ -966,8 +962,8 @@ namespace JALTANIX.BKEY
 
             for (int i = 0; i < size; i++)
             {
-                nfds = file.ReadLine();
-                tokenStr = nfds.Split(' ');
+                line = file.ReadLine();
+                tokenStr = line.Split(' ');
                 try
                 {
                     a = Convert.ToInt32(tokenStr[0]);
@@ -977,15 +973,15 @@ namespace JALTANIX.BKEY
                     file.Close();
                     return false;
                 }
-                path2 = getSecondString(nfds);
-                if (path2 == null)
+                token = getSecondString(line);
+                if (token == null)
                 {
                     // Unlike the Normal and Shift sections, an AltGr line with no character is
                     // kept as an empty string instead of failing the load.
-                    path2 = "";
+                    token = "";
                 }
 
-                klconfig[nbKL].tabAltGr.Add(a, path2);
+                klconfig[nbKL].tabAltGr.Add(a, token);
             }
 
             file.Close();
@@ -1061,10 +1057,10 @@ namespace JALTANIX.BKEY
                 return;
             }
 
-            String name1 = KLNamecomboBox.Text;
+            String newName = KLNamecomboBox.Text;
 
             // if there is no text
-            if (name1 == "")
+            if (newName == "")
             {
                 return;
             }
@@ -1075,7 +1071,7 @@ namespace JALTANIX.BKEY
                 // Names must be unique because they are the keys for combo-box lookup and the file
                 // names.
                 // Spaces become underscores in the name below, so the check compares that form.
-                if (name1.Replace(" ", "_") == klconfig[i].name)
+                if (newName.Replace(" ", "_") == klconfig[i].name)
                 {
                     return;
                 }
@@ -1097,14 +1093,14 @@ namespace JALTANIX.BKEY
             }
 
             //erase space
-            name1 = name1.Replace(" ", "_");
+            newName = newName.Replace(" ", "_");
 
             // Writes the new name
-            klconfig[selectedKL].name = name1;
+            klconfig[selectedKL].name = newName;
 
             // Spaces became underscores above because the loader keeps only the first token after
             // "name ". The box now shows the name as it will be saved.
-            KLNamecomboBox.Text = name1;
+            KLNamecomboBox.Text = newName;
 
             actualizeDataGrid();
         }
@@ -1240,16 +1236,16 @@ namespace JALTANIX.BKEY
             }
             int row = dataGridView1.CurrentCell.RowIndex;
             // The row index maps to tblBKey2 because actualizeDataGrid adds rows in that order.
-            int hash1 = klconfig[selectedKL].tblBKey2[row].GetHashCode();
+            int hash = klconfig[selectedKL].tblBKey2[row].GetHashCode();
 
             // writing of the key in the structure
-            klconfig[selectedKL].tblBKey[hash1] = e.KeyCode;
+            klconfig[selectedKL].tblBKey[hash] = e.KeyCode;
 
             // Writing in the datagrid 
-            string name1 = klconfig[selectedKL].Oem[e.KeyCode.GetHashCode()];
-            if (name1 == null)
-                name1 = e.KeyCode.ToString();
-            dataGridView1.CurrentCell.Value = name1;
+            string keyName = klconfig[selectedKL].Oem[e.KeyCode.GetHashCode()];
+            if (keyName == null)
+                keyName = e.KeyCode.ToString();
+            dataGridView1.CurrentCell.Value = keyName;
 
             // This marks the config for saving. The scratch slot is saved through its name
             // instead.
@@ -1281,10 +1277,10 @@ namespace JALTANIX.BKEY
             if (KLNamecomboBox.SelectedItem == null)
                 return;
 
-            String path1 = Path.Combine(Environment.GetFolderPath(
+            String path = Path.Combine(Environment.GetFolderPath(
                 Environment.SpecialFolder.Personal), @"B-Key\config");
 
-            path1 = path1 + "\\" + klconfig[selectedKL].name + ".klcfg";
+            path = path + "\\" + klconfig[selectedKL].name + ".klcfg";
 
             int i = 0;
             // The queue is null-terminated, and the new path goes in the first empty entry.
@@ -1292,7 +1288,7 @@ namespace JALTANIX.BKEY
             {
                 i++;
             }
-            fileToDelete[i] = path1;
+            fileToDelete[i] = path;
 
             // decrement del number of keyboard configuration
             nbKLconfig--;
