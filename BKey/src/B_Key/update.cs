@@ -31,7 +31,7 @@ namespace B_Key
                                               "Ein neues Update ist vorhanden.\n",
                                               "A new update is available.\n",
                                               "Un nouvo aggiornamento è disponibile.\n" },
-                        txtNewUpdateDispo2 = { "Nouvelle version disponible : ",
+                        txtNewVersionDispo = { "Nouvelle version disponible : ",
                                                "Neu verfügbare Version : ",
                                                "New version available : ",
                                                "Nuova versione disponibile : " },
@@ -39,7 +39,7 @@ namespace B_Key
                                                "Aktuelle Version : ",
                                                "Current version : ",
                                                "Versione attuale : " },
-                        txtDownlaod = { "Voulez-vous la télécharger?",
+                        txtDownload = { "Voulez-vous la télécharger?",
                                         "Möchten Sie es herunterladen?",
                                         "Do you want to download it?",
                                         "Desidera scaricarla ?" },
@@ -110,9 +110,9 @@ namespace B_Key
             if (Convert.ToDouble(versionTxt, CultureInfo.InvariantCulture) > Convert.ToDouble(actualVersion, CultureInfo.InvariantCulture))
             {
                 string message = txtNewUpdateDispo[(int)lan];
-                message += txtNewUpdateDispo2[(int)lan] + appName + " " + versionTxt + "\n";
+                message += txtNewVersionDispo[(int)lan] + appName + " " + versionTxt + "\n";
                 message += txtActualVersion[(int)lan] + appName + " " + actualVersion + "\n";
-                message += txtDownlaod[(int)lan];
+                message += txtDownload[(int)lan];
 
                 DialogResult result1 = MessageBox.Show(message, txtUpdate[(int)lan], MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 if (result1 == DialogResult.Yes)
@@ -133,8 +133,8 @@ namespace B_Key
         {
             try
             {
-                ProcessStartInfo siteOfficiel = new ProcessStartInfo(url);
-                Process.Start(siteOfficiel);
+                ProcessStartInfo download = new ProcessStartInfo(url);
+                Process.Start(download);
             }
             catch
             {
