@@ -259,11 +259,11 @@ namespace SQLite.Formulaires
             int height = window.Size.Height;
             int width = window.Size.Width;
             string path = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            String folder = Path.Combine(path, "B-Key\\config\\config_window.bkcfg");
+            String file = Path.Combine(path, "B-Key\\config\\config_window.bkcfg");
             // Creates B-Key\config under the Personal folder on the first save. It does nothing
             // when the folder already exists.
-            Directory.CreateDirectory(Path.GetDirectoryName(folder));
-            StreamWriter fileConfigWindow = new StreamWriter(folder);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            StreamWriter fileConfigWindow = new StreamWriter(file);
             fileConfigWindow.WriteLine(x + ";" + y + ";" + width + ";" + height);
             fileConfigWindow.Close();
         }
