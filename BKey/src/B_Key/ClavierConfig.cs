@@ -352,7 +352,7 @@ namespace B_Key
 
             StreamWriter sw;
             string tempo, path;
-            int j = 0, temp;
+            int j = 0, direct;
 
             path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "B-Key\\config");
             path = path + "\\" + config.name + ".klcfg";
@@ -387,12 +387,12 @@ namespace B_Key
             for (int i = 0; i < (config.tblBKey2.Length); i++) {
                 // GetHashCode on a Keys value returns its integer key code. That code is used as
                 // the index into the 256-entry tables.
-                temp = config.tblBKey2[i].GetHashCode();
+                direct = config.tblBKey2[i].GetHashCode();
                 // tblBKey is indexed by key code, and tblBKey2 lists which direct keys have a
                 // substitute and in what order. The text after "//" is only for reading, because
                 // the loader keeps just the first two tokens.
-                path = temp + " " + config.tblBKey[temp].GetHashCode() + " //"
-                + config.tblBKey2[i].ToString() + "->" + config.tblBKey[temp].ToString();
+                path = direct + " " + config.tblBKey[direct].GetHashCode() + " //"
+                + config.tblBKey2[i].ToString() + "->" + config.tblBKey[direct].ToString();
                 sw.WriteLine(path);
             }
 
@@ -401,9 +401,9 @@ namespace B_Key
             path = "size " + config.modKey.Length;
             sw.WriteLine(path);
             for (int i = 0; i < (config.modKey.Length); i++) {
-                temp = config.modKey[i].GetHashCode();
-                path = temp + " " + config.newModKey[temp].GetHashCode() + " //"
-                + config.modKey[i].ToString() + "->" + config.newModKey[temp].ToString();
+                direct = config.modKey[i].GetHashCode();
+                path = direct + " " + config.newModKey[direct].GetHashCode() + " //"
+                + config.modKey[i].ToString() + "->" + config.newModKey[direct].ToString();
                 sw.WriteLine(path);
             }
 
