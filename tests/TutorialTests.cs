@@ -91,7 +91,7 @@ public class TutorialTests
     {
         TutorialBKey t = Open("BKey Config\nLangue 1\nClavier 1\nBKey 0\n");
         LinkLabel link = Helpers.Get<LinkLabel>(t, "linkLabelManuel");
-        Action click = () => Helpers.Call(t, "linkLabel1_LinkClicked", link, new LinkLabelLinkClickedEventArgs(link.Links[0]));
+        Action click = () => Helpers.Call(t, "linkLabelManuel_LinkClicked", link, new LinkLabelLinkClickedEventArgs(link.Links[0]));
         string pdf = Path.Combine(Application.StartupPath, "manual", "manuell_deutsch.pdf");
         byte[] manual = File.ReadAllBytes(pdf);
         try

@@ -171,7 +171,7 @@ namespace TutorialBKeyApp
             this.linkLabelManuel.TabIndex = 10;
             this.linkLabelManuel.TabStop = true;
             this.linkLabelManuel.Text = "Consulter le manuel d\'utilisation en cliquant ici.";
-            this.linkLabelManuel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.linkLabelManuel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelManuel_LinkClicked);
             // 
             // buttonClose
             // 

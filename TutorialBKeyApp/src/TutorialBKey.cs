@@ -221,7 +221,7 @@ namespace TutorialBKeyApp
         /// Contains, so the key can appear anywhere in the line. Returns null on end of file or
         /// when no line matches.
         /// </summary>
-        private string get_line_with_str_begin(System.IO.StreamReader sr, string str_begin, int nb_line_max)
+        private string get_line_with_str(System.IO.StreamReader sr, string str, int nb_line_max)
         {
             string line;
             for (int i = 0; i < nb_line_max; i++)
@@ -229,7 +229,7 @@ namespace TutorialBKeyApp
                 line = sr.ReadLine();
                 if (line == null)
                     return line;
-                if (line.Contains(str_begin))
+                if (line.Contains(str))
                     return line;
             }
             return null;
@@ -256,7 +256,7 @@ namespace TutorialBKeyApp
             catch { return false; }
 
             //lecture des variables
-            line = get_line_with_str_begin(sr, "BKey Config", 10);
+            line = get_line_with_str(sr, "BKey Config", 10);
             // Each failure path closes the reader itself before returning.
             if (line == null)
             {
@@ -264,23 +264,23 @@ namespace TutorialBKeyApp
                 return false;
             }
 
-            line = get_line_with_str_begin(sr, "Langue ", 10);
+            line = get_line_with_str(sr, "Langue ", 10);
             if (line == null)
             {
                 sr.Close();
                 return false;
             }
-            string var = getSecondString(line);
-            if (var == null)
+            string value = getSecondString(line);
+            if (value == null)
             {
                 sr.Close();
                 return false;
             }
-            int var_int;
+            int number;
             try
             {
                 // Throws on text that is not an integer or that overflows Int32.
-                var_int = Convert.ToInt32(var);
+                number = Convert.ToInt32(value);
             }
             catch
             {
@@ -289,16 +289,16 @@ namespace TutorialBKeyApp
             }
             // A language outside the four string entries stops reading like a number that does
             // not parse.
-            if (!Enum.IsDefined(typeof(LANGUE), var_int))
+            if (!Enum.IsDefined(typeof(LANGUE), number))
             {
                 sr.Close();
                 return false;
             }
-            langue = (LANGUE)var_int;
+            langue = (LANGUE)number;
 
             // Only the presence of this line matters here. It must be found before the toggle-key
             // line, or reading stops.
-            line = get_line_with_str_begin(sr, "Clavier ", 10);
+            line = get_line_with_str(sr, "Clavier ", 10);
             if (line == null)
             {
                 sr.Close();
@@ -307,14 +307,14 @@ namespace TutorialBKeyApp
 
             // "BKey " would also match the "BKey Config" header, but that line has already been
             // consumed, so this finds the next one.
-            line = get_line_with_str_begin(sr, "BKey ", 10);
+            line = get_line_with_str(sr, "BKey ", 10);
             if (line == null)
             {
                 sr.Close();
                 return false;
             }
-            var = getSecondString(line);
-            if (var == null)
+            value = getSecondString(line);
+            if (value == null)
             {
                 sr.Close();
                 return false;
@@ -322,14 +322,14 @@ namespace TutorialBKeyApp
 
             try
             {
-                var_int = Convert.ToInt32(var);
+                number = Convert.ToInt32(value);
             }
             catch
             {
                 sr.Close();
                 return false;
             }
-            toucheBascule = (BASCULE)var_int;
+            toucheBascule = (BASCULE)number;
             
             sr.Close();
             return true;
@@ -393,7 +393,7 @@ namespace TutorialBKeyApp
         /// Manuals are expected in a "manual" folder next to the executable, one PDF per language.
         /// A langue outside the enum falls back to the English manual.
         /// </summary>
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkLabelManuel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string path = System.IO.Path.Combine(Application.StartupPath, "manual");
             string aideName;
